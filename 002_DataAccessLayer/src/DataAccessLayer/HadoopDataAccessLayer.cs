@@ -17,6 +17,8 @@ namespace DataAccessLayer
 
         public ActionResults ExecuteSqlStatement(string sqlStatement)
         {
+            this.actionResult = new ActionResults();
+
             using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
             using (OdbcCommand cmd = new OdbcCommand(sqlStatement, this.conn))
             {
@@ -42,6 +44,8 @@ namespace DataAccessLayer
 
         public ActionResults RetrieveTop10Albumns()
         {
+            this.actionResult = new ActionResults();
+
             using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT * FROM album LIMIT 100;", this.conn))
@@ -68,6 +72,8 @@ namespace DataAccessLayer
 
         public ActionResults RetrieveTop10Artists()
         {
+            this.actionResult = new ActionResults();
+
             using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT * FROM artist LIMIT 100;", this.conn))
@@ -94,6 +100,8 @@ namespace DataAccessLayer
 
         public ActionResults RetrieveTop10ArtistAndAlbum()
         {
+            this.actionResult = new ActionResults();
+
             using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT art.name, alb.title 
@@ -124,6 +132,8 @@ namespace DataAccessLayer
 
         public ActionResults RetrieveFilteredArtistAlbums(string filterArtist)
         {
+            this.actionResult = new ActionResults();
+
             using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT art.name, alb.title 
