@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Server_Rest.WebApiApplication" Language="C#" %>
