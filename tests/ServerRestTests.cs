@@ -39,11 +39,12 @@ namespace Tests
         }
 
         [Fact]
-        public void GenericSqlAnswersBadRequestWithTheExceptionOfARejectedStatement()
+        public void GenericSqlAnswersBadRequestWithOnlyTheMessageOfARejectedStatement()
         {
-            JObject exception = Get("api/GenericSql?SqlStatement=SELECT nope FROM artist", HttpStatusCode.BadRequest);
+            JObject error = Get("api/GenericSql?SqlStatement=SELECT nope FROM artist", HttpStatusCode.BadRequest);
 
-            Assert.Equal("System.Data.Odbc.OdbcException", (string)exception["ClassName"]);
+            Assert.Equal(new[] { "Message" }, error.Properties().Select(property => property.Name));
+            Assert.Contains("nope", (string)error["Message"]);
         }
     }
 }

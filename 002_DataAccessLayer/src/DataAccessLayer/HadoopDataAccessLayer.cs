@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Data.Odbc;
 
 namespace DataAccessLayer
@@ -19,7 +20,7 @@ namespace DataAccessLayer
         {
             this.actionResult = new ActionResults();
 
-            using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
+            using (this.conn = new OdbcConnection(ConfigurationManager.ConnectionStrings["Hadoop"].ConnectionString))
             using (OdbcCommand cmd = new OdbcCommand(sqlStatement, this.conn))
             {
                 try
@@ -46,7 +47,7 @@ namespace DataAccessLayer
         {
             this.actionResult = new ActionResults();
 
-            using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
+            using (this.conn = new OdbcConnection(ConfigurationManager.ConnectionStrings["Hadoop"].ConnectionString))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT * FROM album LIMIT 100;", this.conn))
             {
@@ -74,7 +75,7 @@ namespace DataAccessLayer
         {
             this.actionResult = new ActionResults();
 
-            using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
+            using (this.conn = new OdbcConnection(ConfigurationManager.ConnectionStrings["Hadoop"].ConnectionString))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT * FROM artist LIMIT 100;", this.conn))
             {
@@ -102,7 +103,7 @@ namespace DataAccessLayer
         {
             this.actionResult = new ActionResults();
 
-            using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
+            using (this.conn = new OdbcConnection(ConfigurationManager.ConnectionStrings["Hadoop"].ConnectionString))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT art.name, alb.title 
                                                         FROM artist art
@@ -134,7 +135,7 @@ namespace DataAccessLayer
         {
             this.actionResult = new ActionResults();
 
-            using (this.conn = new OdbcConnection("Dsn=Microsost C# Hadoop;Uid=root;Pwd=<password>;"))
+            using (this.conn = new OdbcConnection(ConfigurationManager.ConnectionStrings["Hadoop"].ConnectionString))
             using (OdbcCommand cmd = new OdbcCommand(
                     @"SELECT art.name, alb.title 
                                                         FROM artist art

@@ -42,7 +42,7 @@ namespace Server_Rest.Controllers
             catch (Exception ex)
             {
                 response = Request.CreateResponse(HttpStatusCode.BadRequest);
-                JSONresult = JsonConvert.SerializeObject(ex);
+                JSONresult = JsonConvert.SerializeObject(new { ex.Message });
 
                 response.Content = new StringContent(JSONresult, Encoding.UTF8, "application/json");
                 return (response);
