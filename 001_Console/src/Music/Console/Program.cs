@@ -11,7 +11,6 @@ namespace Console
             try
             {
                 dal = new DataAccessLayer.HadoopDataAccessLayer();
-                result = new DataAccessLayer.Models.ActionResults();
 
                 result = dal.RetrieveTop10Albumns();
                 foreach (System.Data.DataRow row in result.ResultTable.Rows)
