@@ -47,9 +47,9 @@ namespace Console
                 System.Console.WriteLine("Hit <Enter> to close window.");
                 System.Console.ReadLine();
             }
-            catch ( System.Exception execption )
+            catch ( System.Exception exception )
             {
-                System.Console.WriteLine( execption.Message );
+                System.Console.WriteLine( exception.Message );
                 System.Console.ReadLine();
             }
         }
